@@ -39,7 +39,7 @@ namespace Obsalin
             Name = name;
             LastProcess = "";
             SearchKeyword = "";
-            Category = 0.ToString().SERT(cfg.Req);
+            Category = Module1.SERT(0.ToString(), cfg.Req);
             TargetLimit = 6;
             IsDebug = false;
             IsLoadImage = false;

@@ -26,6 +26,7 @@ namespace Obsalin
         public int IntervalDetailMin { get; set; } = 1;
         public int IntervalDetailMax { get; set; } = 5;
         public string FilterUrls { get; set; } = "";
+        public int Req { get; set; }
     }
 
 }
