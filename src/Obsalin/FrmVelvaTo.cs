@@ -84,7 +84,7 @@ namespace Obsalin
 
                     var getLast = __2.Last();
 
-                    await getLast.EvaluateFunctionAsync("window.scrollBy(0,document.body.scrollHeight)");
+                    await getLast.EvaluateFunctionAsync("() => window.scrollBy(0,document.body.scrollHeight)");
 
                     step = 4;
 
