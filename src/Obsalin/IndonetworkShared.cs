@@ -1,0 +1,10 @@
+namespace Obsalin.Shared
+{
+    public class IndonetworkUserImages
+    {
+    }
+
+    public class IndonetworkShowroomAddress
+    {
+    }
+}
