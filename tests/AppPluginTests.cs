@@ -24,8 +24,13 @@ namespace Obsalin.Tests
         {
             Session.SearchKeyword = keyword;
             _plugin.Start();
+            Pump(() => !Session.IsProcessing || until != null && until());
+        }
+
+        private static void Pump(Func<bool> done)
+        {
             var deadline = DateTime.Now.AddMinutes(2);
-            while (Session.IsProcessing && DateTime.Now < deadline && (until == null || !until()))
+            while (!done() && DateTime.Now < deadline)
             {
                 Application.DoEvents();
             }
@@ -72,11 +77,7 @@ namespace Obsalin.Tests
             Run("coffee beans", () => Session.Targets.Count > 0);
             _plugin.Stop();
             Assert.False(Session.IsProcessing);
-            var deadline = DateTime.Now.AddMinutes(1);
-            while (!Session.Logs.Any() && DateTime.Now < deadline)
-            {
-                Application.DoEvents();
-            }
+            Pump(() => Session.Logs.Any());
             Assert.Contains("Message", Session.Logs.Single().Message);
             Assert.True(Session.Targets.Count < 6);
         }
