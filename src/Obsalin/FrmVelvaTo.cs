@@ -21,8 +21,6 @@ namespace Obsalin
             var step = 0;
             try
             {
-                var foo = new DataList();
-
                 var count = 0;
                 var page = 0;
                 var lastLabel = 0;
@@ -71,15 +69,17 @@ namespace Obsalin
                     {
                         AddLog(Module1.SERT("ẔẶẫẠằầẰỤẈậặẰỤẸỤẊẫẰỤẂẫằẪẠ", 1661673156), Module1.SERT("〫「〄」", 619655266), true);
                         StopScrape();
+                        return;
                     }
 
                     step = 3;
                     var __2 = await __1.XPathAsync(_2);
 
-                    if (__2 == null)
+                    if (__2 == null || __2.Length == 0)
                     {
                         AddLog(Module1.SERT("⩌⩮⩳⩸⩩⩿⩨⨼⩐⩵⩯⩨⨼⩒⩳⩨⨼⩚⩳⩩⩲⩸", 1287072284), Module1.SERT("皨皏皇皎", 1345877729), true);
                         StopScrape();
+                        return;
                     }
 
                     var getLast = __2.Last();
@@ -91,6 +91,8 @@ namespace Obsalin
                     foreach (var a in __2)
                     {
                         if (!(Session.Targets.Count < Session.TargetLimit)) continue;
+
+                        var foo = new DataList();
 
                         // Check nomor telepon
                         var a1 = await a.XPathAsync(_3);
