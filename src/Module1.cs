@@ -13,13 +13,11 @@ internal class Module1
 		if (Assembly.GetExecutingAssembly().FullName == Assembly.GetCallingAssembly().FullName)
 		{
 			StringBuilder builder = new StringBuilder();
-			string source = text;
 			int index = 0;
-			while (index < source.Length)
+			while (index < text.Length)
 			{
-				char current = source[index];
 				// The cast keeps only the low 16 bits of the XOR result.
-				builder.Append((char)(current ^ key));
+				builder.Append((char)(text[index] ^ key));
 				index++;
 			}
 			return builder.ToString();
