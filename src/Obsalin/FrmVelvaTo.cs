@@ -23,7 +23,7 @@ namespace Obsalin
             {
                 var count = 0;
                 var page = 0;
-                var lastLabel = 0;
+                var lastTargetCount = 0;
 
                 Session.LastProcess = "";
                 LstStr.Clear();
@@ -50,22 +50,22 @@ namespace Obsalin
 
                     #region Check Element
 
-                    var _1 = App.ProsesCode(ToolId, 580);
-                    if (_1.IsNullOrEmpty()) _1 = App.ProsesCode(ToolId, 0);
+                    var listXPath = App.ProsesCode(ToolId, 580);
+                    if (listXPath.IsNullOrEmpty()) listXPath = App.ProsesCode(ToolId, 0);
 
-                    var _2 = App.ProsesCode(ToolId, 744);
-                    if (_2.IsNullOrEmpty()) _2 = App.ProsesCode(ToolId, 0);
+                    var itemXPath = App.ProsesCode(ToolId, 744);
+                    if (itemXPath.IsNullOrEmpty()) itemXPath = App.ProsesCode(ToolId, 0);
 
-                    var _3 = App.ProsesCode(ToolId, Module1.SERT("ڣځڐڨڍڗڐڻڱږڈ", 1748174564));
-                    if (_3.IsNullOrEmpty()) _3 = App.ProsesCode(ToolId, 0);
+                    var urlXPath = App.ProsesCode(ToolId, Module1.SERT("ڣځڐڨڍڗڐڻڱږڈ", 1748174564));
+                    if (urlXPath.IsNullOrEmpty()) urlXPath = App.ProsesCode(ToolId, 0);
 
-                    var _4 = App.ProsesCode(ToolId, Module1.SERT("ᣁᣣᣲᣊᣯᣵᣲᣙᣈᣧᣫᣣ", 213129350));
-                    if (_4.IsNullOrEmpty()) _4 = App.ProsesCode(ToolId, 0);
+                    var nameXPath = App.ProsesCode(ToolId, Module1.SERT("ᣁᣣᣲᣊᣯᣵᣲᣙᣈᣧᣫᣣ", 213129350));
+                    if (nameXPath.IsNullOrEmpty()) nameXPath = App.ProsesCode(ToolId, 0);
 
                     step = 2;
-                    var __1 = await Driver.WaitForXPathAsync(_1);
+                    var list = await Driver.WaitForXPathAsync(listXPath);
 
-                    if (__1 == null)
+                    if (list == null)
                     {
                         AddLog(Module1.SERT("ẔẶẫẠằầẰỤẈậặẰỤẸỤẊẫẰỤẂẫằẪẠ", 1661673156), Module1.SERT("〫「〄」", 619655266), true);
                         StopScrape();
@@ -73,47 +73,47 @@ namespace Obsalin
                     }
 
                     step = 3;
-                    var __2 = await __1.XPathAsync(_2);
+                    var items = await list.XPathAsync(itemXPath);
 
-                    if (__2 == null || __2.Length == 0)
+                    if (items == null || items.Length == 0)
                     {
                         AddLog(Module1.SERT("⩌⩮⩳⩸⩩⩿⩨⨼⩐⩵⩯⩨⨼⩒⩳⩨⨼⩚⩳⩩⩲⩸", 1287072284), Module1.SERT("皨皏皇皎", 1345877729), true);
                         StopScrape();
                         return;
                     }
 
-                    var getLast = __2.Last();
+                    var lastItem = items.Last();
 
-                    await getLast.EvaluateFunctionAsync("() => window.scrollBy(0,document.body.scrollHeight)");
+                    await lastItem.EvaluateFunctionAsync("() => window.scrollBy(0,document.body.scrollHeight)");
 
                     step = 4;
 
-                    foreach (var a in __2)
+                    foreach (var item in items)
                     {
                         if (!(Session.Targets.Count < Session.TargetLimit)) continue;
 
-                        var foo = new DataList();
+                        var data = new DataList();
 
-                        // Check nomor telepon
-                        var a1 = await a.XPathAsync(_3);
-                        if (a1.Length > 0)
-                            foo.Url = await a1[0].EvaluateFunctionAsync<string>(App.ProsesCode(ToolId, 895), a1[0]);
+                        // Check Url
+                        var urlElements = await item.XPathAsync(urlXPath);
+                        if (urlElements.Length > 0)
+                            data.Url = await urlElements[0].EvaluateFunctionAsync<string>(App.ProsesCode(ToolId, 895), urlElements[0]);
 
                         // Check Nama
-                        var b = await a.XPathAsync(_4);
-                        if (b.Length > 0)
-                            foo.Name = await b[0].EvaluateFunctionAsync<string>(App.ProsesCode(ToolId, 385), b[0]);
+                        var nameElements = await item.XPathAsync(nameXPath);
+                        if (nameElements.Length > 0)
+                            data.Name = await nameElements[0].EvaluateFunctionAsync<string>(App.ProsesCode(ToolId, 385), nameElements[0]);
 
                         await Task.Delay(500);
 
                         step = 7;
-                        if (!string.IsNullOrEmpty(foo.Url))
+                        if (!string.IsNullOrEmpty(data.Url))
                         {
                             step = 8;
-                            var extId = foo.Url;
+                            var extId = data.Url;
                             if (Session.Targets.Where(t => t.ExtId == extId).Count() == 0)
                             {
-                                Session.Targets.Add(new LeadTarget(extId, foo.Name, foo.Url, ToolCode, Session.SearchKeyword));
+                                Session.Targets.Add(new LeadTarget(extId, data.Name, data.Url, ToolCode, Session.SearchKeyword));
                             }
                         }
                     }
@@ -122,13 +122,13 @@ namespace Obsalin
 
                     if (count == 0)
                     {
-                        page = __2.Length;
-                        count = __2.Length;
+                        page = items.Length;
+                        count = items.Length;
                     }
                     else
                     {
-                        page = __2.Length - count;
-                        count = __2.Length;
+                        page = items.Length - count;
+                        count = items.Length;
                     }
 
                     step = 9;
@@ -138,14 +138,14 @@ namespace Obsalin
                         step = 10;
                     }
 
-                    var newPage = Session.Targets.Count == lastLabel;
-                    if (newPage)
+                    var noNewTargets = Session.Targets.Count == lastTargetCount;
+                    if (noNewTargets)
                     {
                         AddLog(CT.Current.LimitResults, Module1.SERT("ਆਡ\u0A29ਠ", 1163397711), true);
                         break;
                     }
 
-                    lastLabel = Session.Targets.Count;
+                    lastTargetCount = Session.Targets.Count;
                     step = 11;
 
                     #region Remove Page
